@@ -1,4 +1,4 @@
-// Stand-in for the BepInEx loader and the Unity engine: only what the plugin calls.
+// Stand-in for the BepInEx loader and Unity.
 using System;
 using System.Reflection;
 
@@ -18,12 +18,7 @@ namespace BepInEx
 
 	public class BaseUnityPlugin : UnityEngine.MonoBehaviour
 	{
-		protected readonly Logging.ManualLogSource Logger;
-
-		protected BaseUnityPlugin()
-		{
-			Logger = new Logging.ManualLogSource(GetType().GetCustomAttribute<BepInPlugin>().Name);
-		}
+		protected Logging.ManualLogSource Logger => new(GetType().GetCustomAttribute<BepInPlugin>().Name);
 	}
 }
 

@@ -1,4 +1,4 @@
-// Stand-in for the game's types and the On.Oracle hooks that MonoMod's HookGen makes: only the members called.
+// Stand-in for the game's types and MonoMod's On.Oracle hooks.
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// Replacement for SharpTalk, a Windows-only speech engine: the called members, speaking through espeak-ng.
+// Stand-in for SharpTalk, speaking through espeak-ng.
 using System;
 using System.Diagnostics;
 
