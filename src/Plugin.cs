@@ -10,8 +10,8 @@ namespace iteratortts;
 
 public class Plugin : BaseUnityPlugin
 {
-    public static SharpTalk.FonixTalkEngine defaultengine = new FonixTalkEngine();
-    public static SharpTalk.FonixTalkEngine moonengine = new FonixTalkEngine(220, TtsVoice.Betty);
+    public static SharpTalk.FonixTalkEngine defaultengine;
+    public static SharpTalk.FonixTalkEngine moonengine;
     public static ManualLogSource logger;
     public static Room oracleRoom = null;
     public static string abstractOracleRoom = "none";
@@ -20,6 +20,8 @@ public class Plugin : BaseUnityPlugin
 	
     void OnEnable()
     {
+		defaultengine = new FonixTalkEngine();
+		moonengine = new FonixTalkEngine(220, TtsVoice.Betty);
 		//logging starts here
 		defaultengine.Rate = 220;
 		
@@ -64,6 +66,10 @@ public class Plugin : BaseUnityPlugin
 	void OnDisable()
 	{
 		defaultengine.Dispose();
+		moonengine.Dispose();
+		this.Harmony.UnpatchAll(this.Harmony.Id);
+		On.Oracle.ctor -= Oracle_ctor;
+		On.Oracle.Destroy -= Oracle_Destroy;
 	}
 	
 	public static void Speak(string text)

@@ -12,8 +12,11 @@ public class PluginTests
 {
 	readonly StringWriter output = new();
 
-	// Enabled once for the whole run: a second OnEnable would patch and hook twice.
-	static PluginTests() => typeof(Plugin).GetMethod("OnEnable", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new Plugin(), null);
+	static readonly Plugin plugin = new();
+
+	static void Call(string name) => typeof(Plugin).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plugin, null);
+
+	static PluginTests() => Call("OnEnable");
 
 	public PluginTests() => Console.SetOut(output);
 
@@ -41,6 +44,10 @@ public class PluginTests
 	{
 		Assert.Equal("Betty: Hello", Spoken("Hello", OracleIn("SL_AI")));
 		Assert.Equal("Paul: Hello", Spoken("Hello"));
+		Call("OnDisable");
+		Call("OnEnable");
+		Spoken("a", OracleIn("SL_AI"));
+		Assert.Equal(2, Regex.Matches(output.ToString(), "Betty|Destroy").Count);
 	}
 
 	[Fact]
