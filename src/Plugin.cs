@@ -14,7 +14,7 @@ public class Plugin : BaseUnityPlugin
     public static SharpTalk.FonixTalkEngine moonengine;
     public static ManualLogSource logger;
     public static Room oracleRoom = null;
-    public static string abstractOracleRoom = "none";
+    public static string oracleRoomName = "none";
     
     private HarmonyLib.Harmony Harmony = new HarmonyLib.Harmony("norletro.iteratortts.harmony");
 	
@@ -43,7 +43,7 @@ public class Plugin : BaseUnityPlugin
 	{
 		// Clearing both fields sends later dialogue to the default voice until another Oracle is
 		// constructed.
-		abstractOracleRoom = null;
+		oracleRoomName = null;
 		oracleRoom = null;
 		logger.Log(LogLevel.Message, "Oracle_Destroy");
 		
@@ -54,7 +54,7 @@ public class Plugin : BaseUnityPlugin
 	{
 		// Records the room of the most recently built Oracle, which Speak uses to pick a voice.
 		oracleRoom = room;
-		abstractOracleRoom = room.abstractRoom.name;
+		oracleRoomName = room.abstractRoom.name;
 		logger.Log(LogLevel.Message, "Oracle_ctor");
 		
 		orig(self, abstractPhysicalObject, room);
@@ -82,7 +82,7 @@ public class Plugin : BaseUnityPlugin
 		// Uses the second voice in the SL_AI and DM_AI rooms, in HR_AI only while the save has
 		// ripMoon set and ripPebbles not set, and for any text tagged BSM:. The HR_AI check needs
 		// oracleRoom non-null before reading the save.
-		if ((abstractOracleRoom == "SL_AI" || abstractOracleRoom == "DM_AI" || (abstractOracleRoom == "HR_AI" && oracleRoom != null && !oracleRoom.game.GetStorySession.saveState.deathPersistentSaveData.ripPebbles && oracleRoom.game.GetStorySession.saveState.deathPersistentSaveData.ripMoon)) || text.Contains("BSM:"))
+		if ((oracleRoomName == "SL_AI" || oracleRoomName == "DM_AI" || (oracleRoomName == "HR_AI" && oracleRoom != null && !oracleRoom.game.GetStorySession.saveState.deathPersistentSaveData.ripPebbles && oracleRoom.game.GetStorySession.saveState.deathPersistentSaveData.ripMoon)) || text.Contains("BSM:"))
 		{
 			//replace <LINE> with a space, shorten ellipses and strip the speaker prefix
 			moonengine.Speak((text.Replace("<LINE>", " ")).Replace("...", ".").Replace("BSM:", ""));
