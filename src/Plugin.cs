@@ -85,12 +85,12 @@ public class Plugin : BaseUnityPlugin
 		if ((oracleRoomName == "SL_AI" || oracleRoomName == "DM_AI" || (oracleRoomName == "HR_AI" && oracleRoom != null && !oracleRoom.game.GetStorySession.saveState.deathPersistentSaveData.ripPebbles && oracleRoom.game.GetStorySession.saveState.deathPersistentSaveData.ripMoon)) || text.Contains("BSM:"))
 		{
 			//replace <LINE> with a space, shorten ellipses and strip the speaker prefix
-			moonengine.Speak((text.Replace("<LINE>", " ")).Replace("...", ".").Replace("BSM:", ""));
+			moonengine.Speak(text.Replace("<LINE>", " ").Replace("...", ".").Replace("BSM:", ""));
 		}
 		else
 		{
 			//replace <LINE> with a space, drop ellipses and strip the speaker prefix
-			defaultengine.Speak((text.Replace("<LINE>", " ")).Replace("...", "").Replace("FP:", ""));
+			defaultengine.Speak(text.Replace("<LINE>", " ").Replace("...", "").Replace("FP:", ""));
 		
 		}
 		
