@@ -11,7 +11,7 @@ using HUD;
 		typeof(float),
 		typeof(int)
 	})]
-	class Patch
+	class NewMessagePatch
 	{
 		static void Prefix(String text, float xOrientation, float yPos, ref int extraLinger)
 		{
@@ -25,7 +25,7 @@ using HUD;
 	}
 	
 	[HarmonyPatch(typeof(DialogBox), "InitNextMessage")]
-	class Patch2
+	class InitNextMessagePatch
 	{
 	
 		/// <summary>
